@@ -1,0 +1,16 @@
+using UnityEngine;
+
+// Classe non utilisée
+public class vmulti : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+	}
+
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+}
