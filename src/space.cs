@@ -520,7 +520,7 @@ public class space : MonoBehaviour {
 		cam=GameObject.Find("/camera_groupe/VR_Camera/VRCamera");
 		cam2=GameObject.Find("/camera_groupe/VR_Camera/VRCamera/RCamera");
 
-		if (GameObject.Find("/camera_groupe/VR_Camera/VRCamera/RCamera").activeInHierarchy){
+		if (cam2!=null && cam2.activeInHierarchy){
 			print("VR !");
 			ObjectLabel3d.cameraToUse=GameObject.Find("/camera_groupe/VR_Camera/VRCamera/LCamera").GetComponent<Camera>();
 			ObjectLabel3d.cam=GameObject.Find("/camera_groupe/VR_Camera/VRCamera/LCamera").GetComponent<Camera>();
@@ -918,7 +918,7 @@ public class space : MonoBehaviour {
 
 			}
 			}
-			if (mission==4 && cpt2>generev && nbvaisseaux<5) {
+			if (mission==4 && cpt2>generev && nbvaisseaux<5 && finencours==0) {
 				GameObject.Find("/camera_groupe/VR_Camera/vaisseau2").GetComponent<monvaisseau>().gagne4();
 			}
 		}
