@@ -146,7 +146,7 @@ public static class Scenes
         {
             float ang = i * 2 * Mathf.PI / 23, r = 2500 + 250 * i;
             var p = Sphere(O("planete" + i, planetes, r * Mathf.Cos(ang), (i % 3 - 1) * 300, r * Mathf.Sin(ang)), 0.5f);
-            p.transform.localScale = Vector3.one * (150 + 50 * (i % 4));
+            p.transform.localScale = Vector3.one * (300 + 100 * (i % 4));
         }
         Sphere(O("satellite", null, 3000, 0, 3000), 30);
         O("emetteur");

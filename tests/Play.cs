@@ -1,5 +1,7 @@
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using UnityEngine;
 using Xunit;
 
@@ -9,11 +11,17 @@ using Xunit;
 // Les tests jouent le jeu comme l'hôte le joint : ses scènes, ses images.
 static class Play
 {
-    public static void Start(string scene, params (string key, int value)[] prefs)
+    // aucun serveur ne répond : le proxy est un port fermé de cette machine
+    public static readonly IWebProxy NoServer = new WebProxy("http://127.0.0.1:9");
+    public static IWebProxy Proxy = NoServer;
+
+    public static void Start(string scene, params (string key, object value)[] prefs)
     {
         Engine.log = TextWriter.Null;
+        HttpClient.DefaultProxy = Proxy;
         PlayerPrefs.DeleteAll();
-        foreach (var (k, v) in prefs) PlayerPrefs.SetInt(k, v);
+        foreach (var (k, v) in prefs)
+            if (v is string s) PlayerPrefs.SetString(k, s); else PlayerPrefs.SetInt(k, (int)v);
         UnityEngine.Random.InitState(7);
         Host.Start(scene);
     }
@@ -42,5 +50,33 @@ static class Play
     {
         var groupe = Find("/camera_groupe").transform;
         groupe.position += target.transform.position - Ship.position;
+    }
+}
+
+// Le stand-in des serveurs, sur un port libre de cette machine, que le WWW du jeu joint par le proxy
+sealed class TestServer : System.IDisposable
+{
+    public readonly GameServer server;
+    readonly HttpClient client;
+
+    public TestServer()
+    {
+        var l = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        server = new GameServer(port);
+        server.Start();
+        Play.Proxy = new WebProxy("http://127.0.0.1:" + port);
+        client = new HttpClient(new HttpClientHandler { Proxy = Play.Proxy });
+    }
+
+    // ce qu'un autre joueur demande au serveur
+    public string Ask(string fileAndQuery) => client.GetStringAsync("http://www.gameserver.example/spacexhunter/" + fileAndQuery).Result;
+
+    public void Dispose()
+    {
+        server.Stop();
+        Play.Proxy = Play.NoServer;
     }
 }

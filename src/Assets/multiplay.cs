@@ -302,14 +302,14 @@ public class multiplay : MonoBehaviour {
 					this.www = new WWW (url) ;
 					while(Time.time-envoi<0.3f) { yield return null ;}
 
-					StartCoroutine (WaitForRequest (www)) ;
+					StartCoroutine (WaitForRequest (this.www)) ;
 				}
 			} else {
 				url = "http://www.gameserver.example/spacexhunter/j.php?t="+Random.value+"&t="+tmax+"&s="+salle+"&nom="+nomjoueur2+"&id="+myid+"&pos="+transform.position.x+"|"+transform.position.y+"|"+transform.position.z+"|"+transform.rotation.w+"|"+transform.rotation.x+"|"+transform.rotation.y+"|"+transform.rotation.z ;
 				lasturl=url;
 				this.www = new WWW (url) ;
 				while(Time.time-envoi<0.3f) { yield return null ;}
-				StartCoroutine (WaitForRequest (www)) ;
+				StartCoroutine (WaitForRequest (this.www)) ;
 			}
 		} else {
 				Debug.Log("WWW Error: "+ www.error);
@@ -324,11 +324,11 @@ public class multiplay : MonoBehaviour {
 					string nomjoueur2=WWW.EscapeURL(myname);
 					string url = "http://www.gameserver.example/spacexhunter/jd.php?t="+Random.value+"&d=1&nom="+nomjoueur2 ;
 					this.www = new WWW (url) ;
-					StartCoroutine (WaitForRequest (www)) ;
+					StartCoroutine (WaitForRequest (this.www)) ;
 				} else {
 					string url = "http://www.gameserver.example/spacexhunter/j.php?t="+Random.value+"&t="+tmax+"&s="+salle+"&nom="+nomjoueur2+"&id="+myid+"&pos="+transform.position.x+"|"+transform.position.y+"|"+transform.position.z+"|"+transform.rotation.w+"|"+transform.rotation.x+"|"+transform.rotation.y+"|"+transform.rotation.z ;
 					this.www = new WWW (url) ;
-					StartCoroutine (WaitForRequest (www)) ;
+					StartCoroutine (WaitForRequest (this.www)) ;
 				}	
 			} else if (erreurs<20) {
 				Debug.Log ("error from error return"+(Time.time - envoi));
