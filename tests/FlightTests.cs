@@ -44,6 +44,9 @@ public class FlightTests
         Play.Frames(5);
         Assert.True(ahead(shot) > before + 40);
         Assert.True(ahead(shot) > ahead(Play.Ship));
+        Input.SetMouseButton(false);
+        Play.Frames(300);
+        Assert.True(shot == null);
     }
 
     [Fact]
@@ -117,14 +120,18 @@ public class FlightTests
 
     static Vector3 Aim => Play.Cam.localRotation * Vector3.forward;
 
-    [Fact]
-    public void Touch2TurnsTheFlightCameraAndFires()
+    [Theory]
+    [InlineData(0, -1)]
+    [InlineData(1, 1)]
+    public void Touch2TurnsTheFlightCameraAndFires(int invertx, int side)
     {
-        Play.Start("sc1", ("uion", 1));
+        Play.Start("sc1", ("uion", 1), ("invertx", invertx));
         Play.TakeOff();
+        Assert.True(Play.Find("/flatCanvas/uig") != null);
+        Input.SetMouseButton(true);
         Input.SetTouch(100, 360);
         Play.Frames(20);
-        Assert.True(Aim.x < -0.05f);
+        Assert.True(Aim.x * side > 0.05f);
         Assert.Equal(0, space.appuie);
         Input.SetTouch(1000, 360);
         Play.Frames(1);
