@@ -107,7 +107,7 @@ namespace UnityEngine
         {
             var parts = path.Split('/', StringSplitOptions.RemoveEmptyEntries);
             if (parts.Length == 0) return null;
-            foreach (var root in Engine.roots.ToArray())
+            foreach (var root in Engine.roots)
             {
                 if (path.StartsWith("/")) { var g = Walk(root, parts, 0); if (g != null) return g; }
                 else { var g = Search(root, parts); if (g != null) return g; }
