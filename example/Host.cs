@@ -51,15 +51,15 @@ public static class Host
         {
             case "wait": Engine.Frames(int.Parse(w[1])); break;
             case "click": if (!Click(rest)) return new[] { "nothing to click named " + rest }; break;
-            case "press": Input.SetMouseButton(true); break;
-            case "release": Input.SetMouseButton(false); break;
+            case "press": if (rest == "") Input.SetMouseButton(true); else Input.SetKey(rest, true); break;
+            case "release": if (rest == "") Input.SetMouseButton(false); else Input.SetKey(rest, false); break;
             case "tilt": Input.acceleration = new Vector3(F(w[1]), F(w[2]), F(w[3])); break;
             case "touch": Input.SetTouch(F(w[1]), F(w[2])); break;
             case "untouch": Input.EndTouch(); break;
             case "stick": Input.SetAxis("Horizontal", F(w[1])); Input.SetAxis("Vertical", F(w[2])); break;
             case "key": Input.PressKey(rest); break;
             case "show": return Show();
-            default: return new[] { "commands: wait N, click NAME, press, release, tilt X Y Z, touch X Y, untouch, stick X Y, key NAME, show" };
+            default: return new[] { "commands: wait N, click NAME, press [KEY], release [KEY], tilt X Y Z, touch X Y, untouch, stick X Y, key NAME, show" };
         }
         return Array.Empty<string>();
     }

@@ -92,19 +92,39 @@ public class SceneTests
     }
 
     [Fact]
+    public void GamepadFireButtonFiresWhileHeld()
+    {
+        Play.Start("sc1", ("isgamepad", 1), ("uion", 1));
+        Play.TakeOff();
+        string[] shots() => Play.Named("ar").Select(g => g.name).ToArray();
+        Host.Command("press joystick 1 button 0");
+        Play.Frames(60);
+        var first = shots();
+        Play.Frames(60);
+        Assert.NotEmpty(first);
+        Assert.NotEmpty(shots().Except(first));
+        Host.Command("release joystick 1 button 0");
+        Play.Frames(1);
+        var last = shots();
+        Play.Frames(60);
+        Assert.Empty(shots().Except(last));
+    }
+
+    [Fact]
     public void EnemyShipsAppearAndOneLandedDestroysItsPlanet()
     {
         Play.Start("sc1");
-        Play.Frames(250);
-        var enemy = Play.Named("db")[0];
-        var planet = Play.Find("/planetes/planete3").transform;
-        enemy.transform.position = planet.position + Vector3.up * planet.lossyScale.x * 0.5f;
-        Play.Frames(3990);
-        Assert.Equal(23, space.planets);
-        Play.Frames(30);
+        // le vol laissé seul : un vaisseau ennemi se pose de lui-même, puis son compte à rebours brûle la planète
+        bool landed = false;
+        for (int i = 0; i < 18240 && space.planets == 23; i++)
+        {
+            Play.Frames(1);
+            landed |= Play.Named("db").Any(g => g.GetComponent<vaisseau>().vol == 0);
+        }
+        Assert.True(landed);
         Assert.Equal(22, space.planets);
         Assert.Equal("22", Play.Text("/flatCanvas/a/tt12"));
-        Assert.True(Play.Find("/planetes/planete3") == null);
+        Assert.Equal(22, Enumerable.Range(1, 23).Count(i => Play.Find("/planetes/planete" + i) != null));
     }
 
     [Fact]

@@ -41,11 +41,31 @@ public class ServerTests
     }
 
     [Fact]
+    public void APlayerWhoStopsAskingDisappears()
+    {
+        using var srv = new TestServer();
+        Play.Start("sc1", ("multi", 1));
+        Play.Frames(5);
+        srv.Ask("jd.php?nom=BOB");
+        srv.Ask("j.php?t=0&s=1&id=2&nom=BOB&pos=0|0|5000|1|0|0|0");
+        Play.Frames(40);
+        Assert.True(Play.Find("vm2") != null);
+        Assert.Equal("2", srv.Ask("t2.php"));
+        // BOB se tait ; le jeu demande toutes les 0,3 s
+        var until = System.DateTime.UtcNow.AddSeconds(6);
+        while (System.DateTime.UtcNow < until) { Play.Frames(18); System.Threading.Thread.Sleep(300); }
+        Assert.Equal("BOB\ndisappeared", uit.texteaafficher);
+        Assert.True(Play.Find("vm2") == null);
+        Assert.Equal("1", srv.Ask("t2.php"));
+    }
+
+    [Fact]
     public void MultiplayerHitByAnotherPlayersShotTellsTheServerWhoKilled()
     {
         using var srv = new TestServer();
         Play.Start("sc1", ("multi", 1));
-        srv.Ask("jd.php?nom=BOB");
+        Play.Frames(5);
+        Assert.Equal("2|1", srv.Ask("jd.php?nom=BOB"));
         srv.Ask("j.php?t=0&s=1&id=2&nom=BOB&pos=0|0|-5000|1|0|0|0");
         Play.TakeOff();
         srv.Ask("t.php?s=1&id=2&pos=1|0|0|-5000|1|0|0|0");

@@ -60,10 +60,14 @@ namespace UnityEngine
         public Vector3 angularVelocity;
         public float mass = 1;
         public RigidbodyConstraints constraints;
+        internal float angularDrag = 0.05f, maxAngularVelocity = 7;
+
+        // l'inertie que Unity tire du collider : une sphère de rayon r, 2/5·m·r²
+        internal float Inertia { get { var c = GetComponent<SphereCollider>(); float r = c != null ? c.WorldRadius : 1; return 0.4f * mass * r * r; } }
 
         public void AddRelativeForce(float x, float y, float z) => AddRelativeForce(new Vector3(x, y, z));
         public void AddRelativeForce(Vector3 force) => velocity += transform.rotation * force / mass * Time.deltaTime;
-        public void AddRelativeTorque(float x, float y, float z) => angularVelocity += transform.rotation * new Vector3(x, y, z) / mass * Time.deltaTime;
+        public void AddRelativeTorque(float x, float y, float z) => angularVelocity += transform.rotation * new Vector3(x, y, z) / Inertia * Time.deltaTime;
     }
 
     public class Collider : Component
@@ -165,7 +169,10 @@ namespace UnityEngine
                 if (rb == null) continue;
                 if (rb.constraints == RigidbodyConstraints.FreezeAll) { rb.velocity = Vector3.zero; rb.angularVelocity = Vector3.zero; continue; }
                 var cf = g.components.OfType<ConstantForce>().FirstOrDefault();
-                if (cf != null) rb.angularVelocity += (cf.torque + g.transform.rotation * cf.relativeTorque) / rb.mass * dt;
+                if (cf != null) rb.angularVelocity += (cf.torque + g.transform.rotation * cf.relativeTorque) / rb.Inertia * dt;
+                // la rotation freinée par angularDrag, bornée à maxAngularVelocity
+                rb.angularVelocity *= Math.Max(0, 1 - rb.angularDrag * dt);
+                if (rb.angularVelocity.magnitude > rb.maxAngularVelocity) rb.angularVelocity = rb.angularVelocity.normalized * rb.maxAngularVelocity;
                 g.transform.position += rb.velocity * dt;
                 var w = rb.angularVelocity * dt;
                 if (w.sqrMagnitude > 0) g.transform.rotation = Quaternion.AngleAxis(w.magnitude * Mathf.Rad2Deg, w) * g.transform.rotation;

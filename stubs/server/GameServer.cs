@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 
 public class GameServer
 {
-    class Player { public int id; public string name; public string pos; }
+    class Player { public int id; public string name; public string pos; public DateTime seen = DateTime.UtcNow; }
     class Room { public readonly List<Player> players = new List<Player>(); public readonly List<(int num, int shooter, string pos)> shots = new List<(int, int, string)>(); }
     class Score { public string name; public int score; public string mission; public bool vr; }
 
@@ -18,6 +18,7 @@ public class GameServer
     readonly List<Room> rooms = new List<Room>();
     readonly List<Score> scores = new List<Score>();
     public readonly List<string> heard = new List<string>();
+    static readonly TimeSpan Silence = TimeSpan.FromSeconds(5);
 
     public GameServer(int port) { listener.Prefixes.Add("http://+:" + port + "/"); }
 
@@ -63,6 +64,8 @@ public class GameServer
         heard.Add(file + url.Query);
         Console.WriteLine(file + url.Query);
         int.TryParse(q.GetValueOrDefault("id"), out int id);
+        // un joueur qui ne demande plus rien depuis quelques secondes est parti
+        foreach (var r in rooms) r.players.RemoveAll(p => DateTime.UtcNow - p.seen > Silence);
         var room = RoomOf(q);
         switch (file)
         {
@@ -71,7 +74,7 @@ public class GameServer
             case "jd.php":
                 room = rooms.FirstOrDefault(r => r.players.Count < 10);
                 if (room == null) rooms.Add(room = new Room());
-                var joined = new Player { id = room.players.Count + 1, name = q.GetValueOrDefault("nom", "") };
+                var joined = new Player { id = Enumerable.Range(1, 10).First(i => room.players.All(p => p.id != i)), name = q.GetValueOrDefault("nom", "") };
                 room.players.Add(joined);
                 return joined.id + "|" + (rooms.IndexOf(room) + 1);
             case "t.php":
@@ -81,7 +84,8 @@ public class GameServer
             case "j.php":
                 if (room == null) return "rien";
                 var me = room.players.FirstOrDefault(p => p.id == id);
-                if (me != null) me.pos = q.GetValueOrDefault("pos");
+                if (me == null && id > 0) room.players.Add(me = new Player { id = id, name = q.GetValueOrDefault("nom", "") });   // de retour
+                if (me != null) { me.pos = q.GetValueOrDefault("pos"); me.seen = DateTime.UtcNow; }
                 int.TryParse(q.GetValueOrDefault("t"), out int last);
                 var records = room.players.Where(p => p.id != id && p.pos != null).Select(p => p.id + "|" + p.pos)
                     .Concat(room.shots.Where(s => s.num > last && s.shooter != id).Select(s => "a|" + s.num + "|" + s.shooter + "|" + s.pos)).ToList();
