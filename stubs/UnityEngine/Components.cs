@@ -63,7 +63,7 @@ namespace UnityEngine
         internal float angularDrag = 0.05f, maxAngularVelocity = 7;
 
         // l'inertie que Unity tire du collider : une sphère de rayon r, 2/5·m·r²
-        internal float Inertia { get { var c = GetComponent<SphereCollider>(); float r = c != null ? c.WorldRadius : 1; return 0.4f * mass * r * r; } }
+        internal float Inertia { get { float r = gameObject.TryGetComponent<SphereCollider>(out var c) ? c.WorldRadius : 1; return 0.4f * mass * r * r; } }
 
         public void AddRelativeForce(float x, float y, float z) => AddRelativeForce(new Vector3(x, y, z));
         public void AddRelativeForce(Vector3 force) => velocity += transform.rotation * force / mass * Time.deltaTime;
