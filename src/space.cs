@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -112,7 +113,7 @@ public class space : MonoBehaviour {
 		focale=PlayerPrefs.GetInt("focale",5);
 
 		if (VR==1){
-			sensi=sensi/4;
+			sensi=Mathf.Max(1,sensi/4);
 		}
 		interpv=0.1225f*sensi-0.1025f;
 		anglemax=4/Mathf.Pow(sensi,1.5f);
@@ -335,7 +336,7 @@ public class space : MonoBehaviour {
 				uit.texteglobalaafficher=uit.texteaafficher;
 
 				for (int i=1;i<=16;i++){
-					int rr=(int)(UnityEngine.Random.value*23)+1;//1-23
+					int rr=Mathf.Min((int)(UnityEngine.Random.value*23)+1,23);//1-23
 					GameObject glob=GameObject.Find("/planetes/planete"+rr);
 					Vector3 tmp3=glob.transform.position;
 					float dddd=glob.transform.lossyScale.x*glob.GetComponent<SphereCollider>().radius;
@@ -865,7 +866,7 @@ public class space : MonoBehaviour {
 								g.transform.Rotate(90,0,0);
 								g.GetComponent<Rigidbody>().AddRelativeForce(0,-45000,0);
 								if (multi==1){
-									this.GetComponent<multiplay>().tir(g.transform.position.x+"|"+g.transform.position.y+"|"+g.transform.position.z+"|"+g.transform.rotation.w+"|"+g.transform.rotation.x+"|"+g.transform.rotation.y+"|"+g.transform.rotation.z);
+									this.GetComponent<multiplay>().tir(g.transform.position.x.ToString(CultureInfo.InvariantCulture)+"|"+g.transform.position.y.ToString(CultureInfo.InvariantCulture)+"|"+g.transform.position.z.ToString(CultureInfo.InvariantCulture)+"|"+g.transform.rotation.w.ToString(CultureInfo.InvariantCulture)+"|"+g.transform.rotation.x.ToString(CultureInfo.InvariantCulture)+"|"+g.transform.rotation.y.ToString(CultureInfo.InvariantCulture)+"|"+g.transform.rotation.z.ToString(CultureInfo.InvariantCulture));
 								}
 								cptt=1;
 								tmd=Time.time;
@@ -876,7 +877,7 @@ public class space : MonoBehaviour {
 								g.transform.Rotate(0,0,UnityEngine.Random.Range(0,360));
 								g.GetComponent<Rigidbody>().AddRelativeForce(0,0,-45000);
 								if (multi==1){
-									this.GetComponent<multiplay>().tir2(g.transform.position.x+"|"+g.transform.position.y+"|"+g.transform.position.z+"|"+g.transform.rotation.w+"|"+g.transform.rotation.x+"|"+g.transform.rotation.y+"|"+g.transform.rotation.z);
+									this.GetComponent<multiplay>().tir2(g.transform.position.x.ToString(CultureInfo.InvariantCulture)+"|"+g.transform.position.y.ToString(CultureInfo.InvariantCulture)+"|"+g.transform.position.z.ToString(CultureInfo.InvariantCulture)+"|"+g.transform.rotation.w.ToString(CultureInfo.InvariantCulture)+"|"+g.transform.rotation.x.ToString(CultureInfo.InvariantCulture)+"|"+g.transform.rotation.y.ToString(CultureInfo.InvariantCulture)+"|"+g.transform.rotation.z.ToString(CultureInfo.InvariantCulture));
 								}
 								cptt=1;
 								tmd=Time.time;

@@ -89,6 +89,24 @@ public class SceneTests
         Input.SetMouseButton(true);
         Play.Frames(10);
         Assert.NotEmpty(Play.Named("ar"));
+        // le téléphone mis à plat en vol : les avertissements s'affichent, puis s'effacent
+        Input.acceleration = new Vector3(0, 0, 0.3f);
+        Play.Frames(10);
+        Assert.True(Play.Find("/flatCanvas/trophaut") != null);
+        Input.acceleration = new Vector3(0, 0, -1);
+        Play.Frames(10);
+        Assert.True(Play.Find("/flatCanvas/trophaut") == null);
+    }
+
+    [Fact]
+    public void VrFlightFollowsTheHeadWithALowSensitivity()
+    {
+        Play.Start("sc1", ("VR", 1), ("sensi", 2));
+        Play.TakeOff();
+        var groupe = Play.Find("/camera_groupe").transform;
+        Play.Cam.localRotation = Quaternion.Euler(0, 10, 0);
+        Play.Frames(30);
+        Assert.True(groupe.forward.x > 0.1f);
     }
 
     [Fact]
@@ -125,6 +143,52 @@ public class SceneTests
         Assert.Equal(22, space.planets);
         Assert.Equal("22", Play.Text("/flatCanvas/a/tt12"));
         Assert.Equal(22, Enumerable.Range(1, 23).Count(i => Play.Find("/planetes/planete" + i) != null));
+    }
+
+    static vaisseau Enemy(float z)
+    {
+        var g = (GameObject)Object.Instantiate(Play.Space.vais, new Vector3(0, 20000, z), Quaternion.identity);
+        g.name = "db" + (900 + z / 1000);
+        space.nbvaisseaux++;
+        return g.GetComponent<vaisseau>();
+    }
+
+    [Fact]
+    public void EnemyShipsLandOnPlanetsAndOnTheirShields()
+    {
+        Play.Start("sc1");
+        Play.Frames(2);
+        space.oknvvaisseau = 0;
+        Play.Space.cpt2 = 100000;
+        foreach (var db in Play.Named("db")) Object.Destroy(db);
+        Play.Frames(1);
+        var a = Play.Find("/planetes/planete4").transform;
+        var b = Play.Find("/planetes/planete7").transform;
+        // deux vaisseaux nés ensemble se posent ensemble, chacun sur sa planète : chacun son bouclier
+        vaisseau s1 = Enemy(0), s2 = Enemy(1000);
+        Play.Frames(5);
+        s1.transform.position = a.position;
+        s2.transform.position = b.position;
+        Play.Frames(1);
+        Assert.Equal(0, s1.vol + s2.vol);
+        Assert.Equal(a.position, space.planetesr[4].transform.position);
+        Assert.Equal(b.position, space.planetesr[7].transform.position);
+        // un troisième se pose sur le bouclier de b, sans toucher la planète : son compte à rebours la brûle
+        var s3 = Enemy(2000);
+        Play.Frames(1);
+        s3.transform.position = b.position + Vector3.up * (0.55f * b.localScale.x + 40);
+        Play.Frames(2);
+        Assert.True(s3 != null);
+        Assert.Equal(0, s3.vol);
+        s3.timeto = 2;
+        Play.Frames(3);
+        Assert.True(Play.Find("/planetes/planete7") == null);
+        Assert.Null(space.planetesr[7]);
+        Assert.Equal(22, space.planets);
+        // le vaisseau posé sur b n'a plus de planète : lui et s3 partis, il reste s1
+        Assert.True(s2 == null);
+        Assert.Equal(1, space.nbvaisseaux);
+        Assert.Equal("1", Play.Text("/flatCanvas/a/text4"));
     }
 
     [Fact]

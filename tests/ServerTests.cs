@@ -41,6 +41,25 @@ public class ServerTests
     }
 
     [Fact]
+    public void MultiplayerReadsAndSendsPositionsWithADotWhateverTheLocale()
+    {
+        using var srv = new TestServer();
+        Play.Start("sc1", ("multi", 1));
+        // un téléphone réglé sur une langue à virgule décimale (le prochain Play.Start remet la culture invariante)
+        var comma = (System.Globalization.CultureInfo)System.Globalization.CultureInfo.InvariantCulture.Clone();
+        comma.NumberFormat.NumberDecimalSeparator = ",";
+        comma.NumberFormat.NumberGroupSeparator = ".";
+        System.Globalization.CultureInfo.CurrentCulture = comma;
+        Play.Frames(5);
+        srv.Ask("jd.php?nom=BOB");
+        srv.Ask("j.php?t=0&s=1&id=2&nom=BOB&pos=0.5|0|5000.5|1|0|0|0");
+        Play.TakeOff();
+        Assert.Equal(new Vector3(0.5f, 0, 5000.5f), Play.Find("vm2").transform.position);
+        lock (srv.server)
+            Assert.All(srv.server.heard.FindAll(h => h.StartsWith("j.php") && h.Contains("id=1&")), h => Assert.DoesNotContain(",", h.Substring(h.IndexOf("pos="))));
+    }
+
+    [Fact]
     public void APlayerWhoStopsAskingDisappears()
     {
         using var srv = new TestServer();

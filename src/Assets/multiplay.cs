@@ -1,5 +1,6 @@
 using UnityEngine ;
 using System.Collections;
+using System.Globalization;
 public class multiplay : MonoBehaviour {
 
 
@@ -55,6 +56,7 @@ public class multiplay : MonoBehaviour {
 		string myname = PlayerPrefs.GetString("nomjoueur",string.Empty);
 		nomjoueur2=WWW.EscapeURL(myname);
 		string url = "http://www.gameserver.example/spacexhunter/jd.php?t="+Random.value+"&d=1&nom="+nomjoueur2 ;
+		lasturl=url;
 		this.www = new WWW (url) ;
 		StartCoroutine (WaitForRequest (www)) ;
 	
@@ -115,6 +117,8 @@ public class multiplay : MonoBehaviour {
 	IEnumerator WaitForRequest(WWW www){
 		envoi=Time.time ;
 		yield return www ;
+		// une requête relancée entre-temps par Update prend la suite
+		if(www!=this.www) { yield break ; }
 
 		if (www.error == null) {
 			erreurs=0;
@@ -139,13 +143,13 @@ public class multiplay : MonoBehaviour {
 								if(words2[0]=="a") {
 									if(indiceValide(words2[1],t.Length) && t[int.Parse(words2[1])]==0) {
 										if(words2[3]=="1") {
-											GameObject a =Instantiate (arme,new Vector3(float.Parse(words2[4]),float.Parse(words2[5]),float.Parse(words2[6])),new Quaternion(float.Parse(words2[8]),float.Parse(words2[9]),float.Parse(words2[10]),float.Parse(words2[7]))) as GameObject;
+											GameObject a =Instantiate (arme,new Vector3(float.Parse(words2[4],CultureInfo.InvariantCulture),float.Parse(words2[5],CultureInfo.InvariantCulture),float.Parse(words2[6],CultureInfo.InvariantCulture)),new Quaternion(float.Parse(words2[8],CultureInfo.InvariantCulture),float.Parse(words2[9],CultureInfo.InvariantCulture),float.Parse(words2[10],CultureInfo.InvariantCulture),float.Parse(words2[7],CultureInfo.InvariantCulture))) as GameObject;
 											a.name="ta"+words2[1];
 											a.GetComponent<balles>().tuepar=int.Parse(words2[2]);
 											a.GetComponent<Rigidbody>().AddRelativeForce(0f,(-450f*100f),0f) ;
 											t[int.Parse(words2[1])]=int.Parse(words2[2]);
 										} else {
-											GameObject a =Instantiate (arme2,new Vector3(float.Parse(words2[4]),float.Parse(words2[5]),float.Parse(words2[6])),new Quaternion(float.Parse(words2[8]),float.Parse(words2[9]),float.Parse(words2[10]),float.Parse(words2[7]))) as GameObject;
+											GameObject a =Instantiate (arme2,new Vector3(float.Parse(words2[4],CultureInfo.InvariantCulture),float.Parse(words2[5],CultureInfo.InvariantCulture),float.Parse(words2[6],CultureInfo.InvariantCulture)),new Quaternion(float.Parse(words2[8],CultureInfo.InvariantCulture),float.Parse(words2[9],CultureInfo.InvariantCulture),float.Parse(words2[10],CultureInfo.InvariantCulture),float.Parse(words2[7],CultureInfo.InvariantCulture))) as GameObject;
 											a.name="tb"+words2[1];
 											a.GetComponent<balles2>().tuepar=int.Parse(words2[2]);
 											a.GetComponent<Rigidbody>().AddRelativeForce(0f,(-450f*100f),0f) ;
@@ -160,7 +164,7 @@ public class multiplay : MonoBehaviour {
 									if(gg==null) {
 										if(words2[1]!="fin") {
 											vie[int.Parse(words2[0])]=1;
-											Object v=Instantiate(vais,new Vector3(float.Parse(words2[1]),float.Parse(words2[2]),float.Parse(words2[3])),new Quaternion(float.Parse(words2[5]),float.Parse(words2[6]),float.Parse(words2[7]),float.Parse(words2[4]))*Quaternion.Euler(0f, 90f, 0f)); 
+											Object v=Instantiate(vais,new Vector3(float.Parse(words2[1],CultureInfo.InvariantCulture),float.Parse(words2[2],CultureInfo.InvariantCulture),float.Parse(words2[3],CultureInfo.InvariantCulture)),new Quaternion(float.Parse(words2[5],CultureInfo.InvariantCulture),float.Parse(words2[6],CultureInfo.InvariantCulture),float.Parse(words2[7],CultureInfo.InvariantCulture),float.Parse(words2[4],CultureInfo.InvariantCulture))*Quaternion.Euler(0f, 90f, 0f)); 
 
 											v.name="vm"+words2[0] ;
 										
@@ -204,8 +208,8 @@ public class multiplay : MonoBehaviour {
 									} else {
 										if(words2[1]!="fin") {
 											vie[int.Parse(words2[0])]=1;
-											gg.transform.position=new Vector3(float.Parse(words2[1]),float.Parse(words2[2]),float.Parse(words2[3]));
-											gg.transform.rotation=new Quaternion(float.Parse(words2[5]),float.Parse(words2[6]),float.Parse(words2[7]),float.Parse(words2[4]))*Quaternion.Euler(0f, 90f, 0f);
+											gg.transform.position=new Vector3(float.Parse(words2[1],CultureInfo.InvariantCulture),float.Parse(words2[2],CultureInfo.InvariantCulture),float.Parse(words2[3],CultureInfo.InvariantCulture));
+											gg.transform.rotation=new Quaternion(float.Parse(words2[5],CultureInfo.InvariantCulture),float.Parse(words2[6],CultureInfo.InvariantCulture),float.Parse(words2[7],CultureInfo.InvariantCulture),float.Parse(words2[4],CultureInfo.InvariantCulture))*Quaternion.Euler(0f, 90f, 0f);
 										} else {
 											vie[int.Parse(words2[0])]=1;
 											if(GameObject.Find ("multiexplose"+words2[0]) == null && meurt[int.Parse(words2[0])]==0) {
@@ -305,7 +309,7 @@ public class multiplay : MonoBehaviour {
 					StartCoroutine (WaitForRequest (this.www)) ;
 				}
 			} else {
-				url = "http://www.gameserver.example/spacexhunter/j.php?t="+Random.value+"&t="+tmax+"&s="+salle+"&nom="+nomjoueur2+"&id="+myid+"&pos="+transform.position.x+"|"+transform.position.y+"|"+transform.position.z+"|"+transform.rotation.w+"|"+transform.rotation.x+"|"+transform.rotation.y+"|"+transform.rotation.z ;
+				url = "http://www.gameserver.example/spacexhunter/j.php?t="+Random.value+"&t="+tmax+"&s="+salle+"&nom="+nomjoueur2+"&id="+myid+"&pos="+transform.position.x.ToString(CultureInfo.InvariantCulture)+"|"+transform.position.y.ToString(CultureInfo.InvariantCulture)+"|"+transform.position.z.ToString(CultureInfo.InvariantCulture)+"|"+transform.rotation.w.ToString(CultureInfo.InvariantCulture)+"|"+transform.rotation.x.ToString(CultureInfo.InvariantCulture)+"|"+transform.rotation.y.ToString(CultureInfo.InvariantCulture)+"|"+transform.rotation.z.ToString(CultureInfo.InvariantCulture) ;
 				lasturl=url;
 				this.www = new WWW (url) ;
 				while(Time.time-envoi<0.3f) { yield return null ;}
@@ -326,7 +330,7 @@ public class multiplay : MonoBehaviour {
 					this.www = new WWW (url) ;
 					StartCoroutine (WaitForRequest (this.www)) ;
 				} else {
-					string url = "http://www.gameserver.example/spacexhunter/j.php?t="+Random.value+"&t="+tmax+"&s="+salle+"&nom="+nomjoueur2+"&id="+myid+"&pos="+transform.position.x+"|"+transform.position.y+"|"+transform.position.z+"|"+transform.rotation.w+"|"+transform.rotation.x+"|"+transform.rotation.y+"|"+transform.rotation.z ;
+					string url = "http://www.gameserver.example/spacexhunter/j.php?t="+Random.value+"&t="+tmax+"&s="+salle+"&nom="+nomjoueur2+"&id="+myid+"&pos="+transform.position.x.ToString(CultureInfo.InvariantCulture)+"|"+transform.position.y.ToString(CultureInfo.InvariantCulture)+"|"+transform.position.z.ToString(CultureInfo.InvariantCulture)+"|"+transform.rotation.w.ToString(CultureInfo.InvariantCulture)+"|"+transform.rotation.x.ToString(CultureInfo.InvariantCulture)+"|"+transform.rotation.y.ToString(CultureInfo.InvariantCulture)+"|"+transform.rotation.z.ToString(CultureInfo.InvariantCulture) ;
 					this.www = new WWW (url) ;
 					StartCoroutine (WaitForRequest (this.www)) ;
 				}	

@@ -89,14 +89,14 @@ focalef =  9+focale*11;}
 		ge.transform.up = cam.transform.position-ge.transform.position ;
 		ge.transform.localScale =  new  Vector3(10+cpt,10+cpt,10+cpt ) ;
 		
-		ge2.transform.right = cam.transform.position+ge.transform.position;   
+		ge2.transform.right = cam.transform.position-ge.transform.position;   
 		ge2.transform.localScale =  new  Vector3(cpt-10,cpt-10,cpt-10 ) ;
 		
 	}else if ((cpt>15) && (cpt<25)){
 		ge.transform.localScale = new  Vector3(10+cpt/3,10+cpt/3,10+cpt/3 )  ;		
 		ge.transform.up = cam.transform.position-ge.transform.position;   
 		
-		ge2.transform.right = cam.transform.position+ge.transform.position;
+		ge2.transform.right = cam.transform.position-ge.transform.position;
 		ge2.transform.localScale =  new  Vector3(3+cpt/2,3+cpt/2,3+cpt/2 ) ;
 		
 	}else if (cpt==25){Destroy(ge2);}else if (cpt==40) {Destroy(ge);}else if (cpt==100) {space.hitbymoi = 0;

@@ -6,9 +6,15 @@ public class balles : MonoBehaviour {
     // En multijoueur, l'id du joueur qui a tiré
     public int tuepar;
     public float debut;
+    // La vitesse du tir avant que la physique ne résolve un contact
+    public Vector3 vitesse;
 
     void Start () {
         debut = Time.time;
+    }
+
+    void FixedUpdate () {
+        vitesse = GetComponent<Rigidbody>().velocity;
     }
 
     void Update () {
@@ -37,14 +43,14 @@ public class balles : MonoBehaviour {
             space.hits++;
             GameObject.Find("/flatCanvas/a/text3").GetComponent<TextMesh>().text = string.Empty + space.hits;
             space.hitbymoi = 1;
-            uit.texteaafficher = uit.tt[(int)(Random.value * 15 + 1)];
+            uit.texteaafficher = uit.tt[Mathf.Min((int)(Random.value * 15 + 1), 15)];
             uit.taf = 1;
         }
         else if (n == "satellite")
         {
             // Mission 3 : chaque tir tourne la face du satellite vers la direction du tir,
             // jusqu'à ce qu'elle regarde le soleil, au centre du système
-            go.transform.rotation = Quaternion.Slerp(go.transform.rotation, Quaternion.LookRotation(GetComponent<Rigidbody>().velocity), 0.5f);
+            go.transform.rotation = Quaternion.Slerp(go.transform.rotation, Quaternion.LookRotation(vitesse), 0.5f);
             if (Vector3.Angle(go.transform.forward, -go.transform.position) < 5f)
             {
                 space.missionok = 1;

@@ -110,6 +110,7 @@ public class touch : MonoBehaviour {
         {
             x1 = Input.acceleration.x - x0;
             y1 = Input.acceleration.y - y0;
+            az = Input.acceleration.z; // l'inclinaison actuelle, pour les avertissements
 
             // on corrige/lisse l'axe X si besoin
             if (x1 > 0 && x1 < 0.05f) { x1 = 0; }

@@ -174,9 +174,7 @@ public class vaisseau : MonoBehaviour {
                 }
                 else
                 {
-                    // Si planete de réference n'existe plus, on détruit le vaisseau
-                    space.nbvaisseaux--;
-                    if (space.nbvaisseaux<0) {space.nbvaisseaux=0;}
+                    // Si planete de réference n'existe plus, on détruit le vaisseau (OnDestroy le décompte)
                     Destroy(gameObject);
                 }
             }
@@ -217,7 +215,7 @@ public class vaisseau : MonoBehaviour {
                     // Remplacé par un prefab de planete de référence détruite
                     Object clone= Instantiate(planeteexplose, gg.transform.position, gg.gameObject.transform.rotation);
                     clone.name="ex"+cpt1;
-                    gg2=GameObject.Find("ex" + cpt1);
+                    gg2=clone as GameObject;
                     gg2.transform.localScale = gg.gameObject.transform.localScale/300;
 
                     // changement couleur bouclier
@@ -287,7 +285,7 @@ public class vaisseau : MonoBehaviour {
             // mais n'est pas la planète en orbite en elle meme
             // Sinon ce script n'arrivera pas au bout de la boucle car la référence
             // sera detruite, on encupèrera plutot une référence
-            if (col.gameObject.name.Substring(0,2)=="pl")
+            if (col.gameObject.name.StartsWith("pl"))
             {
                 // on prend la référence
                 planeto=col.gameObject;
@@ -304,7 +302,7 @@ public class vaisseau : MonoBehaviour {
                     // et on le pla^te dans le tableau des prefabs de planetes de référence
                     Object clone= Instantiate(planeterouge, col.gameObject.transform.position, col.gameObject.transform.rotation);
                     clone.name = "pr" + cpt1;
-                    gg=GameObject.Find("pr" + cpt1);
+                    gg=clone as GameObject;
                     gg.transform.localScale = col.gameObject.transform.localScale * (17*3);
                     space.planetesr[po] = gg;
                 }
@@ -319,15 +317,19 @@ public class vaisseau : MonoBehaviour {
             // SI on rencontre une sphere portectrice, on la récupère comme planète de réference
             // mais on prend son parent car dans le prefab les sphere sont 18 enfants nommé "in numéro"
             // différents les uns des autres mais identiques entre les subsystems
-            else if (col.gameObject.name.Substring(0,2)=="in")
+            else if (col.gameObject.name.StartsWith("in"))
             {
                 gg=col.gameObject;
                 gg=gg.transform.parent.gameObject;
+                po=System.Array.IndexOf(space.planetesr, gg);
+                planeto=GameObject.Find("/planetes/planete" + po);
             }
             // Si on renontre un planete de réference on prend sa référence locale
-            else if (col.gameObject.name.Substring(0,2)=="pr")
+            else if (col.gameObject.name.StartsWith("pr"))
             {
                 gg=col.gameObject;
+                po=System.Array.IndexOf(space.planetesr, gg);
+                planeto=GameObject.Find("/planetes/planete" + po);
             }
 
         }
