@@ -185,7 +185,7 @@ mission = PlayerPrefs.GetInt("mission",1);
 		
         yield return www;
         // check for errors
-        if (www.error == null)
+        if (www.error == null && www.text.Split('|').Length > 20)
         {
 		    yield return new WaitForSeconds(1);
 
