@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections;
-using System.Timers;
 using System;
 using UnityEngine.UI;
-using System.Drawing.Imaging;
 using UnityEngine.SceneManagement;
 
 public class camerahighscores : MonoBehaviour {

@@ -1,7 +1,5 @@
 using UnityEngine;
-using System.Timers;
 using UnityEngine.UI;
-using System.Drawing.Imaging;
 
 public class explose : MonoBehaviour {
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Xml.Serialization;
 using System.Collections.Generic;
 using System.Text;
 
