@@ -338,7 +338,6 @@ public class space : MonoBehaviour {
 				for (int i=1;i<=16;i++){
 					int rr=Mathf.Min((int)(UnityEngine.Random.value*23)+1,23);//1-23
 					GameObject glob=GameObject.Find("/planetes/planete"+rr);
-					Vector3 tmp3=glob.transform.position;
 					float dddd=glob.transform.lossyScale.x*glob.GetComponent<SphereCollider>().radius;
 					float aa=(UnityEngine.Random.value*6.26f);
 					float rru=UnityEngine.Random.value*6.26f;
@@ -720,7 +719,7 @@ public class space : MonoBehaviour {
 				yz1=-0.5f;}
 			if (yz1>0.5){
 				yz1=0.5f;}
-			float yz2zz=base.transform.eulerAngles.x;
+			float yz2zz=transform.eulerAngles.x;
 			float yz1z;
 			if (yz2zz<180){
 				yz1z=yz2zz/600;
@@ -733,7 +732,7 @@ public class space : MonoBehaviour {
 
 
 			cptac=0;
-			float yz2z=base.transform.eulerAngles.y;
+			float yz2z=transform.eulerAngles.y;
 			float yz1zz;
 			if (yz2z<180){
 				yz1zz=yz2z/36;
@@ -746,7 +745,7 @@ public class space : MonoBehaviour {
 			lh2.transform.localPosition=new Vector3(lh2.transform.localPosition.x,0.187149f-yz1z*15,lh2.transform.localPosition.z);
 			lv2.transform.localPosition=new Vector3(-0.1328125f+yz1zz*0.4f,lv2.transform.localPosition.y,lv2.transform.localPosition.z);
 
-			sphere_inversee.transform.position=base.transform.position;
+			sphere_inversee.transform.position=transform.position;
 
 
 
@@ -755,7 +754,7 @@ public class space : MonoBehaviour {
 		}
 		}
 
-		emetteur.transform.position=base.transform.position+cam.transform.forward*50*vitesse*Time.deltaTime;
+		emetteur.transform.position=transform.position+cam.transform.forward*50*vitesse*Time.deltaTime;
 		xxx=this.transform.rotation.x-(this.transform.rotation.x-cam.transform.localRotation.x);
 		yyy=this.transform.rotation.y-(this.transform.rotation.y-cam.transform.rotation.y);
 
@@ -967,13 +966,13 @@ public class space : MonoBehaviour {
 
 		if (cpt11==1){
 			if (VR==0){
-				base.transform.position+=cam.transform.forward*15*vitesse*Time.deltaTime;
+				transform.position+=cam.transform.forward*15*vitesse*Time.deltaTime;
 
-			base.transform.rotation=Quaternion.Lerp(base.transform.rotation,cam.transform.rotation,interpv);
+			transform.rotation=Quaternion.Lerp(transform.rotation,cam.transform.rotation,interpv);
 			}else{
 
-				base.transform.position+=cam.transform.forward*15*vitesse*Time.deltaTime;
-				base.transform.rotation=Quaternion.Lerp(base.transform.rotation,cam.transform.rotation,interpv*10);
+				transform.position+=cam.transform.forward*15*vitesse*Time.deltaTime;
+				transform.rotation=Quaternion.Lerp(transform.rotation,cam.transform.rotation,interpv*10);
 
 			}
 
@@ -981,11 +980,11 @@ public class space : MonoBehaviour {
             ce.transform.Rotate(new Vector3(-xxx,yyy,0));
             score+=6;
 			}else{
-				base.transform.position=base.transform.position+new Vector3(0,0,3)*15*vitesse*Time.deltaTime;
+				transform.position=transform.position+new Vector3(0,0,3)*15*vitesse*Time.deltaTime;
 
 			}
 		}else{
-			base.transform.position=base.transform.position+new Vector3(0,0,-2)*15*Time.deltaTime;
+			transform.position=transform.position+new Vector3(0,0,-2)*15*Time.deltaTime;
 		}
 	}
 

@@ -547,7 +547,7 @@ string url = "http://www.gamestudio.example/spacexhunter/test.php?t=" + Random.v
     {
         
             ifyou.GetComponent<TextMesh>().text =
-                taf.Substring(goo, 41) + "";
+                taf.Substring(goo, 41);
         }
     else
     { cpt2 = 0; }
@@ -561,7 +561,7 @@ if (ab <= taf2.Length)
 {
 
 ifyou2.GetComponent<TextMesh>().text =
-        taf2.Substring(goob, 41) + "";
+        taf2.Substring(goob, 41);
 }
 else
 { cpt2b = 0; }

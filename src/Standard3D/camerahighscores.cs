@@ -353,8 +353,8 @@ lv2.transform.localPosition = new Vector3(-0.1328125f+yth2*0.4f,lv2.transform.lo
 		
 		
 		
-		xxx = transform.rotation.x - (transform.rotation.x - cam.transform.localRotation.x)/(1);
-	yyy = transform.rotation.y - (transform.rotation.y - cam.transform.rotation.y)/(1);
+		xxx = transform.rotation.x - (transform.rotation.x - cam.transform.localRotation.x);
+	yyy = transform.rotation.y - (transform.rotation.y - cam.transform.rotation.y);
 		
 		sphere_canvas.transform.Rotate(new Vector3(-xxx , yyy , 0));	
 ce.transform.Rotate(new Vector3(-xxx , yyy , 0));	

@@ -18,8 +18,8 @@ public class Touch2 : MonoBehaviour {
         gg = GameObject.Find("/camera_groupe/VR_Camera/VRCamera");
 
         sensi = PlayerPrefs.GetInt("sensi", 5) * 0.9f;
-        sensx = (float)PlayerPrefs.GetInt("sensx", 5) / sensi;
-        sensy = (float)PlayerPrefs.GetInt("sensy", 5) / sensi;
+        sensx = PlayerPrefs.GetInt("sensx", 5) / sensi;
+        sensy = PlayerPrefs.GetInt("sensy", 5) / sensi;
 
         // On prépare des vecteurs pour effectuer la rotation sur X et Y
         if (PlayerPrefs.GetInt("invertx", 0) == 0) { vx = Vector3.up; } else { vx = Vector3.down; }

@@ -77,7 +77,7 @@ public void detruitjoueur()
     foreach (Transform child in transform) { Destroy(child.gameObject); }
     go.SetActive(true);
     got.text=string.Empty;
-    int fps=(int) (((float) Time.frameCount) / Time.time);
+    int fps=(int) (Time.frameCount / Time.time);
     PlayerPrefs.SetInt("fps",fps);
     space.finencours=1;
     perdu=1;

@@ -58,8 +58,8 @@ public class touch : MonoBehaviour {
         int a = PlayerPrefs.GetInt("invertx", 0);// On récupère dans les préférences si on doit inverser les axes X et Y pour diriger
         int b = PlayerPrefs.GetInt("inverty", 0);
 
-        sensx = (float)PlayerPrefs.GetInt("sensx", 5) / sensi;
-        sensy = (float)PlayerPrefs.GetInt("sensy", 5) / sensi;
+        sensx = PlayerPrefs.GetInt("sensx", 5) / sensi;
+        sensy = PlayerPrefs.GetInt("sensy", 5) / sensi;
 
         if (a == 0)// On prépare des vecteurs pour effectuer la rotation sur X et Y
         {

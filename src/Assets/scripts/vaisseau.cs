@@ -352,7 +352,7 @@ public class vaisseau : MonoBehaviour {
         // par un prefab de destruction"
         if (space.allexplose == 0)
         {
-            Object clone= Instantiate (vaisexplose, gameObject.transform.position, gameObject.transform.rotation);
+            Instantiate (vaisexplose, gameObject.transform.position, gameObject.transform.rotation);
         }
 
         // On met à jour le nombre de vaisseaux restants
