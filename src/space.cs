@@ -338,12 +338,12 @@ public class space : MonoBehaviour {
 				for (int i=1;i<=16;i++){
 					int rr=Mathf.Min((int)(UnityEngine.Random.value*23)+1,23);//1-23
 					GameObject glob=GameObject.Find("/planetes/planete"+rr);
-					float dddd=glob.transform.lossyScale.x*glob.GetComponent<SphereCollider>().radius;
-					float aa=(UnityEngine.Random.value*6.26f);
+					float rayon=glob.transform.lossyScale.x*glob.GetComponent<SphereCollider>().radius;
+					float angle=(UnityEngine.Random.value*6.26f);
 					float rru=UnityEngine.Random.value*6.26f;
-					float xx2=glob.transform.position.x+Mathf.Cos(aa)*(dddd*1.2f);
-					float yy3=glob.transform.position.z+Mathf.Sin(aa)*(dddd*1.2f);
-					GameObject g=Instantiate(powerr,new Vector3(xx2,glob.transform.position.y,yy3),UnityEngine.Random.rotation)as GameObject;
+					float posx=glob.transform.position.x+Mathf.Cos(angle)*(rayon*1.2f);
+					float posz=glob.transform.position.z+Mathf.Sin(angle)*(rayon*1.2f);
+					GameObject g=Instantiate(powerr,new Vector3(posx,glob.transform.position.y,posz),UnityEngine.Random.rotation)as GameObject;
 					g.name="pow"+i;
 				}
 				tearth.GetComponent<TextMesh>().text="POWER BRICK\n ";
@@ -645,26 +645,26 @@ public class space : MonoBehaviour {
 
 		if (finencours==0){
 
-		float yz2=cam.transform.localEulerAngles.y;
-		float yz;
-		float yy2=cam.transform.localEulerAngles.x;
+		float ycam=cam.transform.localEulerAngles.y;
+		float yth;
+		float xcam=cam.transform.localEulerAngles.x;
 
-		if (yz2<180){
-			yz=yz2/3.6f;
+		if (ycam<180){
+			yth=ycam/3.6f;
 		}else{
-			yz=yz2-360;
-			yz/=3.6f;
+			yth=ycam-360;
+			yth/=3.6f;
 		}
 
 
-		if (yz<-anglemax){
+		if (yth<-anglemax){
 			vitesse/=1.1f;
 			tropgauche.SetActive(true);
 			if (is1st==1){
 				pc1.SetActive(false);
 				pc2.SetActive(false);
 			}
-		}else if (yz>anglemax){
+		}else if (yth>anglemax){
 			vitesse/=1.1f;
 			tropdroite.SetActive(true);
 			if (is1st==1){
@@ -707,43 +707,43 @@ public class space : MonoBehaviour {
 
 
 
-			float yz1;
-			if (yy2<180){
-				yz1=yy2/600;
+			float xth;
+			if (xcam<180){
+				xth=xcam/600;
 			}else{
-				yz1=yy2-360;
-				yz1/=600;
+				xth=xcam-360;
+				xth/=600;
 			}
 
-			if (yz1<-0.5){
-				yz1=-0.5f;}
-			if (yz1>0.5){
-				yz1=0.5f;}
-			float yz2zz=transform.eulerAngles.x;
-			float yz1z;
-			if (yz2zz<180){
-				yz1z=yz2zz/600;
+			if (xth<-0.5){
+				xth=-0.5f;}
+			if (xth>0.5){
+				xth=0.5f;}
+			float xvais=transform.eulerAngles.x;
+			float xth2;
+			if (xvais<180){
+				xth2=xvais/600;
 			}else{
-				yz1z=yz2zz-360;
-				yz1z/=600;
+				xth2=xvais-360;
+				xth2/=600;
 			}
 
 			ecran2.GetComponent<Renderer>().materials[0].color=new Color(255,0,0,Mathf.Min(vitesse/60,0.25f));
 
 
 			cptac=0;
-			float yz2z=transform.eulerAngles.y;
-			float yz1zz;
-			if (yz2z<180){
-				yz1zz=yz2z/36;
+			float yvais=transform.eulerAngles.y;
+			float yth2;
+			if (yvais<180){
+				yth2=yvais/36;
 			}else{
-				yz1zz=yz2z-360;
-				yz1zz/=36;
+				yth2=yvais-360;
+				yth2/=36;
 			}
-			lh.transform.localPosition=new Vector3(lh.transform.localPosition.x,0.18714f-yz1*10,lh.transform.localPosition.z);
-			lv.transform.localPosition=new Vector3(-0.1328125f+yz*0.03f,lv.transform.localPosition.y,lv.transform.localPosition.z);
-			lh2.transform.localPosition=new Vector3(lh2.transform.localPosition.x,0.187149f-yz1z*15,lh2.transform.localPosition.z);
-			lv2.transform.localPosition=new Vector3(-0.1328125f+yz1zz*0.4f,lv2.transform.localPosition.y,lv2.transform.localPosition.z);
+			lh.transform.localPosition=new Vector3(lh.transform.localPosition.x,0.18714f-xth*10,lh.transform.localPosition.z);
+			lv.transform.localPosition=new Vector3(-0.1328125f+yth*0.03f,lv.transform.localPosition.y,lv.transform.localPosition.z);
+			lh2.transform.localPosition=new Vector3(lh2.transform.localPosition.x,0.187149f-xth2*15,lh2.transform.localPosition.z);
+			lv2.transform.localPosition=new Vector3(-0.1328125f+yth2*0.4f,lv2.transform.localPosition.y,lv2.transform.localPosition.z);
 
 			sphere_inversee.transform.position=transform.position;
 

@@ -109,22 +109,22 @@ mission = PlayerPrefs.GetInt("mission",1);
 
 		Debug.Log("newscore :"+newscore);
 
-					string n1 = WWW.EscapeURL(nomjoueur);
-				string n6 = WWW.EscapeURL(SystemInfo.deviceModel); 
-					string n7 = WWW.EscapeURL(SystemInfo.operatingSystem);  
+					string nomjoueur2 = WWW.EscapeURL(nomjoueur);
+				string deviceModel2 = WWW.EscapeURL(SystemInfo.deviceModel); 
+					string os2 = WWW.EscapeURL(SystemInfo.operatingSystem);  
 				
-				string  n10 = "" + SystemInfo.supportsGyroscope;
+				string  gyro2 = "" + SystemInfo.supportsGyroscope;
 				
-				string n11 = ""; 
-				if(multi==0){ n11 = "";}else{n11 = "M";}
+				string mul = ""; 
+				if(multi==0){ mul = "";}else{mul = "M";}
 				
 				if(multi==0){cpt = 6;}else{cpt = 18;}
 				
 				string temopt = "";
 				if(VR == 1){
-					temopt = "VR"+n11;
+					temopt = "VR"+mul;
 				}else{
-					temopt = "3D"+n11;
+					temopt = "3D"+mul;
 				}
 				
 					 int fps =  PlayerPrefs.GetInt("fps",0);
@@ -136,7 +136,7 @@ mission = PlayerPrefs.GetInt("mission",1);
 		Debug.Log("av: "+av);
 		Debug.Log("fps: "+fps);
 				
-					string n20 =  "" + PlayerPrefs.GetInt("VR",0)+
+					string optionst =  "" + PlayerPrefs.GetInt("VR",0)+
 			"|" +	PlayerPrefs.GetInt("sensi",5)   +
 			"|" +	PlayerPrefs.GetInt("focale",5)  +
 			"|" +	PlayerPrefs.GetInt("is1st",1)   +
@@ -162,8 +162,8 @@ mission = PlayerPrefs.GetInt("mission",1);
 			"|" +	PlayerPrefs.GetInt("hudz",1);
 		
 		
-		string surl = 		"http://highscores.example/game/scores.php?t="+UnityEngine.Random.value.ToString()+"&mission="+mission+"&nomjoueur="+n1+"&newscore="+newscore.ToString()+"&tp="+temopt+
-		"&st="+n6+"&fps="+fps+"&sr="+sr+"&av="+av+"&os="+n7+"&gy="+n10+"&op="+n20;
+		string surl = 		"http://highscores.example/game/scores.php?t="+UnityEngine.Random.value.ToString()+"&mission="+mission+"&nomjoueur="+nomjoueur2+"&newscore="+newscore.ToString()+"&tp="+temopt+
+		"&st="+deviceModel2+"&fps="+fps+"&sr="+sr+"&av="+av+"&os="+os2+"&gy="+gyro2+"&op="+optionst;
 		
 		
 		Debug.Log("url: "+	 surl);

@@ -66,7 +66,7 @@ public class monvaisseau : MonoBehaviour { public GameObject vaisexplose; public
 cpt=0;
 }
 
-public void detruitgrosvaisseau(string aa) { Debug.Log("******* tue vaisseau "+aa);GameObject tortue = GameObject.Find("/gros_vaisseaux/petits_vaisseauxmere" + aa);  GameObject obj11 = Instantiate(vaisexplose, tortue.transform.position , tortue.transform.rotation) as GameObject;obj11.transform.localScale = Vector3.one * Random.Range(0.5f, 1.5f); GameObject obj12 = Instantiate(vaisexplose, tortue.transform.position , tortue.transform.rotation * Quaternion.Euler(180, 90, 0)) as GameObject;obj12.transform.localScale = Vector3.one * Random.Range(0.5f, 1.5f); foreach (Transform child in tortue.transform) { Destroy(child.gameObject); }Destroy(tortue);  }
+public void detruitgrosvaisseau(string num) { Debug.Log("******* tue vaisseau "+num);GameObject grosvaisseau = GameObject.Find("/gros_vaisseaux/petits_vaisseauxmere" + num);  GameObject explosion1 = Instantiate(vaisexplose, grosvaisseau.transform.position , grosvaisseau.transform.rotation) as GameObject;explosion1.transform.localScale = Vector3.one * Random.Range(0.5f, 1.5f); GameObject explosion2 = Instantiate(vaisexplose, grosvaisseau.transform.position , grosvaisseau.transform.rotation * Quaternion.Euler(180, 90, 0)) as GameObject;explosion2.transform.localScale = Vector3.one * Random.Range(0.5f, 1.5f); foreach (Transform child in grosvaisseau.transform) { Destroy(child.gameObject); }Destroy(grosvaisseau);  }
 
 public void detruitjoueur() 
     { if(GameObject.Find("/flatCanvas/Earth2")!=null){GameObject.Find("/flatCanvas/Earth2").SetActive(false); } if (space.multi != 1) { GameObject.Find("/flatCanvas/uit").SetActive(false); }

@@ -52,14 +52,14 @@ public class vaisseau : MonoBehaviour {
         // On défini pseudo-aléatoirement la planète cible parmi les 23 autorisées
         if (space.mission!=4)
         {
-            int trust = 0;
-            while (trust == 0)
+            int trouve = 0;
+            while (trouve == 0)
             {
                 int aa = (int)(UnityEngine.Random.value * 23 + 1);
                 planetechoisie = GameObject.Find("/planetes/planete" + aa);
                 if (planetechoisie != null)
                 {
-                    trust = 1;
+                    trouve = 1;
                 }
             }
         }
