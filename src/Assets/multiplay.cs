@@ -321,7 +321,7 @@ public class multiplay : MonoBehaviour {
 			erreurs++;
 
 
-			// on rentente 
+			// on retente 
 			if(erreurs<7) {
 				if(debut==1) {
 					string myname = PlayerPrefs.GetString("nomjoueur",string.Empty);

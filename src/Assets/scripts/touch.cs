@@ -78,7 +78,7 @@ public class touch : MonoBehaviour {
         {
             vy = Vector3.left;
         }
-        // Calibrion de base
+        // Calibration de base
         x0 = Input.acceleration.x;
         y0 = Input.acceleration.y;
         attend = Time.time;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // Classe lié aux vaisseaux du jeu, simple pour la mission d'entraînement
-// Complexe pour la mission camapagne et la mission libre
+// Complexe pour la mission campagne et la mission libre
 public class vaisseau : MonoBehaviour {
 
     public int mavitesse;
@@ -39,7 +39,7 @@ public class vaisseau : MonoBehaviour {
         // Si mission d'entraînement, rapide
         if (space.mission!=4) { mavitesse=75; } else { mavitesse = 300; }
 
-        // On récupère des références geb'objets
+        // On récupère des références de gameobjects
         text1 = GameObject.Find("/flatCanvas/a/text1").GetComponent<TextMesh>();
         audio1 = GameObject.Find("/camera_groupe").GetComponent<AudioSource>();
 
@@ -81,7 +81,7 @@ public class vaisseau : MonoBehaviour {
         multi3 = 1f;
         multi4 = 1f;
 
-        // On défini pseudo-aléatoirement a combien de bouclees il faut au minimum effectuer pour changer la rotation de base du vaisseau
+        // On défini pseudo-aléatoirement a combien de boucles il faut au minimum effectuer pour changer la rotation de base du vaisseau
         amulti1=UnityEngine.Random.value*15;
         amulti2=UnityEngine.Random.value*15;
         amulti3=UnityEngine.Random.value*15f;
@@ -116,7 +116,7 @@ public class vaisseau : MonoBehaviour {
                 cpt=0;
             }
 
-            //cpt devient un generateur de nombre psudo-aléatoire entre 0 et 19
+            //cpt devient un generateur de nombre pseudo-aléatoire entre 0 et 19
             // utilisé pour faire varier les rotations du vaisseau
             cpt++;
             if ((int)(UnityEngine.Random.value*10)==3)
@@ -232,7 +232,7 @@ public class vaisseau : MonoBehaviour {
                     Destroy(gg);
                 }
 
-                // Mission camapagne, si un vaisseaux d'une planete de départ se pose, le joueur
+                // Mission campagne, si un vaisseaux d'une planete de départ se pose, le joueur
                 // est détruit
                 if (space.mission == 6)
                 {
@@ -284,7 +284,7 @@ public class vaisseau : MonoBehaviour {
             // En fait à ce stade, la planete en orbite détecté est du type similaire
             // mais n'est pas la planète en orbite en elle meme
             // Sinon ce script n'arrivera pas au bout de la boucle car la référence
-            // sera detruite, on encupèrera plutot une référence
+            // sera detruite, on récupèrera plutot une référence
             if (col.gameObject.name.StartsWith("pl"))
             {
                 // on prend la référence
@@ -299,7 +299,7 @@ public class vaisseau : MonoBehaviour {
                     Debug.Log("nouvelle planete");
 
                     // On crée une instance de prefab , on défini sa référence locale, sa taille
-                    // et on le pla^te dans le tableau des prefabs de planetes de référence
+                    // et on le place dans le tableau des prefabs de planetes de référence
                     Object clone= Instantiate(planeterouge, col.gameObject.transform.position, col.gameObject.transform.rotation);
                     clone.name = "pr" + cpt1;
                     gg=clone as GameObject;
@@ -314,7 +314,7 @@ public class vaisseau : MonoBehaviour {
                 }
             }
 
-            // SI on rencontre une sphere portectrice, on la récupère comme planète de réference
+            // SI on rencontre une sphere protectrice, on la récupère comme planète de réference
             // mais on prend son parent car dans le prefab les sphere sont 18 enfants nommé "in numéro"
             // différents les uns des autres mais identiques entre les subsystems
             else if (col.gameObject.name.StartsWith("in"))
@@ -324,7 +324,7 @@ public class vaisseau : MonoBehaviour {
                 po=System.Array.IndexOf(space.planetesr, gg);
                 planeto=GameObject.Find("/planetes/planete" + po);
             }
-            // Si on renontre un planete de réference on prend sa référence locale
+            // Si on rencontre un planete de réference on prend sa référence locale
             else if (col.gameObject.name.StartsWith("pr"))
             {
                 gg=col.gameObject;
@@ -336,7 +336,7 @@ public class vaisseau : MonoBehaviour {
     }
 
 
-    // Méthode appelée lor de la destruction du vaisseau
+    // Méthode appelée lors de la destruction du vaisseau
     void OnDestroy()
     {
 
