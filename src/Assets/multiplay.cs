@@ -146,13 +146,13 @@ public class multiplay : MonoBehaviour {
 											GameObject a =Instantiate (arme,new Vector3(float.Parse(words2[4],CultureInfo.InvariantCulture),float.Parse(words2[5],CultureInfo.InvariantCulture),float.Parse(words2[6],CultureInfo.InvariantCulture)),new Quaternion(float.Parse(words2[8],CultureInfo.InvariantCulture),float.Parse(words2[9],CultureInfo.InvariantCulture),float.Parse(words2[10],CultureInfo.InvariantCulture),float.Parse(words2[7],CultureInfo.InvariantCulture))) as GameObject;
 											a.name="ta"+words2[1];
 											a.GetComponent<balles>().tuepar=int.Parse(words2[2]);
-											a.GetComponent<Rigidbody>().AddRelativeForce(0f,(-450f*100f),0f) ;
+											a.GetComponent<Rigidbody>().AddRelativeForce(0f,-45000f,0f) ;
 											t[int.Parse(words2[1])]=int.Parse(words2[2]);
 										} else {
 											GameObject a =Instantiate (arme2,new Vector3(float.Parse(words2[4],CultureInfo.InvariantCulture),float.Parse(words2[5],CultureInfo.InvariantCulture),float.Parse(words2[6],CultureInfo.InvariantCulture)),new Quaternion(float.Parse(words2[8],CultureInfo.InvariantCulture),float.Parse(words2[9],CultureInfo.InvariantCulture),float.Parse(words2[10],CultureInfo.InvariantCulture),float.Parse(words2[7],CultureInfo.InvariantCulture))) as GameObject;
 											a.name="tb"+words2[1];
 											a.GetComponent<balles2>().tuepar=int.Parse(words2[2]);
-											a.GetComponent<Rigidbody>().AddRelativeForce(0f,(-450f*100f),0f) ;
+											a.GetComponent<Rigidbody>().AddRelativeForce(0f,-45000f,0f) ;
 											t[int.Parse(words2[1])]=int.Parse(words2[2]);
 										}
 
